@@ -318,6 +318,7 @@ namespace Pharmacologist
             TraningGrid.Visibility = Visibility.Hidden;
             IsTreatmentStart = false;
             student = null;
+            journal = null;
             patient = null;
         }
         /// <summary>

@@ -1,0 +1,36 @@
+using System.Windows;
+
+namespace Pharmacologist
+{
+    /// <summary>
+    /// Окно результата тренировки
+    /// </summary>
+    public partial class ResultWindow
+    {
+        /// <summary>
+        /// Главное окно, заблокированное на время показа результата
+        /// </summary>
+        private readonly Window parentWindow;
+
+        /// <param name="parent">Главное окно</param>
+        /// <param name="result">Результат тренировки</param>
+        /// <param name="reason">Причина завершения</param>
+        public ResultWindow(Window parent, string result, string reason)
+        {
+            InitializeComponent();
+            parentWindow = parent;
+            textResult.Text = result;
+            textReason.Text = reason;
+        }
+
+        private void ButtonOk_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            parentWindow.IsEnabled = true;
+        }
+    }
+}
