@@ -7,18 +7,13 @@ namespace Pharmacologist
     /// </summary>
     public partial class ResultWindow
     {
-        /// <summary>
-        /// Главное окно, заблокированное на время показа результата
-        /// </summary>
-        private readonly Window parentWindow;
-
         /// <param name="parent">Главное окно</param>
         /// <param name="result">Результат тренировки</param>
         /// <param name="reason">Причина завершения</param>
         public ResultWindow(Window parent, string result, string reason)
         {
             InitializeComponent();
-            parentWindow = parent;
+            Owner = parent;
             textResult.Text = result;
             textReason.Text = reason;
         }
@@ -30,7 +25,8 @@ namespace Pharmacologist
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            parentWindow.IsEnabled = true;
+            // Главное окно заблокировано на время показа результата
+            Owner.IsEnabled = true;
         }
     }
 }
