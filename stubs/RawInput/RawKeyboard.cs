@@ -26,7 +26,7 @@ namespace RawInput
         /// </summary>
         public event RawKeyboardHandler KeyPressed;
 
-        /// <param name="window">Окно, к которому привязан ввод</param>
+        /// <param name="window">Окно, к которому raw input привязывает ввод (заглушка слушает все окна программы)</param>
         public RawKeyboard(Window window)
         {
             EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewTextInputEvent,
