@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using Pharmacologist;
 using PharmacologistTraining.Classes;
 using PharmacologistTraining.Pharmacology;
@@ -196,10 +197,12 @@ namespace PharmacologistTraining
                     Id = reader.GetInt32(0), Name = reader.GetString(1), Group = reader.GetString(2), Date = reader.GetString(3),
                     DiseaseName = reader.GetString(4), TimeResult = reader.GetString(5), Result = reader.GetString(6)
                 });
+            var messages = Read("SELECT ResultID, Num, Text, Time FROM Messages ORDER BY ID", reader =>
+                new KeyValuePair<int, Message>(reader.GetInt32(0), new Message { Num = reader.GetInt32(1), Text = reader.GetString(2), Time = reader.GetString(3) }))
+                .ToLookup(pair => pair.Key, pair => pair.Value);
             foreach (var student in students)
             {
-                student.Messages = Read("SELECT Num, Text, Time FROM Messages WHERE ResultID = @value ORDER BY ID", reader =>
-                    new Message { Num = reader.GetInt32(0), Text = reader.GetString(1), Time = reader.GetString(2) }, student.Id);
+                student.Messages = messages[student.Id].ToList();
             }
             return students;
         }
