@@ -259,6 +259,11 @@ namespace Pharmacologist
             ListViewInjections.ItemsSource = DataBaseSQLite.GetInjections();
             student = new Student(name, group);
             patient = new Patient();
+            if (patient.disease == null)
+            {
+                journal = null;
+                return;
+            }
             try
             {
                 string[] clinicAnamnez = patient.symptom.Anamnez.Split('\n');

@@ -51,6 +51,7 @@ namespace Pharmacologist
         {
             Name = name;
             Group = groupNumber;
+            Messages = new List<Message>();
             Date = DateTime.Now.ToString("dd\\/MM\\/yyyy HH:mm");
         }
         /// <summary>

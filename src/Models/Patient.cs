@@ -44,6 +44,7 @@ namespace Pharmacologist
             {
                 Console.WriteLine(e);
                 MessageBox.Show("Отсутсвует База данных");
+                return;
             }
             int index = rnd.Next(0, diseases.Count);
             disease = diseases[index];

@@ -86,9 +86,9 @@ namespace Pharmacologist.Tests
                     new Message { Text = "Поставлен диагноз: Анафилактический шок", Time = "00:00:20" },
                     new Message { Num = 1, Text = " Препарат: Адреналин", Time = "00:00:40" }
                 });
-            DataBaseSQLite.SaveStudent(
-                new Student("Петров П. П.", "102") { DiseaseName = "Гипертонический криз", TimeResult = "00:00:30", Result = "Провалено" },
-                new List<Message> { new Message { Text = "Ошибка постановки диагноза: Анафилактический шок", Time = "00:00:30" } });
+            var petrov = new Student("Петров П. П.", "102") { DiseaseName = "Гипертонический криз", TimeResult = "00:00:30", Result = "Провалено" };
+            petrov.Messages.Add(new Message { Text = "Ошибка постановки диагноза: Анафилактический шок", Time = "00:00:30" });
+            DataBaseSQLite.SaveStudent(petrov, petrov.Messages);
 
             var students = DataBaseSQLite.GetStudents();
             Assert.Equal(new[] { "Иванов И. И.", "Петров П. П." }, students.Select(student => student.Name));
