@@ -138,7 +138,6 @@ namespace Pharmacologist
             AuthorizationGRID.Visibility = Visibility.Visible;
             TraningGrid.Visibility = Visibility.Hidden;
             ResultGrid.Visibility = Visibility.Hidden;
-            expandedMenu.Visibility = Visibility.Hidden;
             expandedMenu.Visibility = Visibility.Visible;
             button_atlas.Visibility = PharmacologistConfig.Default.Hide3dAtlas ? Visibility.Hidden : Visibility.Visible;
         }
