@@ -213,13 +213,12 @@ namespace Pharmacologist
                                          (DateTime.Now - startDateTime).ToString("ss");
                         if (currentTimerMinutes >= testLimitTime)
                         {
-                            string status = "Провалено";
                             string reason = "Время закончилось";
                             message = new Message();
                             message.Text = reason;
                             message.Time = textTimer.Text;
                             journal.Add(message);
-                            CompleteTrainig(reason, status, journal);
+                            CompleteTrainig(reason, "Провалено", journal);
                         }
                     });
             }
